@@ -221,13 +221,13 @@ namespace ChkEyeCL
 				string remoteFile = NT_TcpIp.MakeTcpPathPlus(sFile, zipFileName);
 				if (!tcp.SendPacket(TcpInfo.OC_MAKEDIR, sFile))
 				{
-					listBoxHistory_Display("CM_DspMsgId.EMSG029");
+					listBoxHistory_Display(Program.Message.CM_GetDspMsg(CM_DspMsgId.EMSG029));
 					tcp.TcpDisconnect();
 					return false;
 				}
 				if (!tcp.SendFile(zipFilePath, remoteFile))
 				{
-					listBoxHistory_Display("CM_DspMsgId.EMSG029");
+					listBoxHistory_Display(Program.Message.CM_GetDspMsg(CM_DspMsgId.EMSG029));
 					tcp.TcpDisconnect();
 					return false;
 				}
@@ -239,7 +239,7 @@ namespace ChkEyeCL
 				}
 				if (!tcp.SendPacket(opCode, importBody))
 				{
-					listBoxHistory_Display("CM_DspMsgId.EMSG029");
+					listBoxHistory_Display(Program.Message.CM_GetDspMsg(CM_DspMsgId.EMSG029));
 					tcp.TcpDisconnect();
 					return false;
 				}
