@@ -158,7 +158,7 @@ namespace ChkEyeCL
 
 		private string GetSryym()
 		{
-			return comboBoxYear.SelectedItem.ToString() + comboBoxMonth.SelectedItem.ToString();
+			return comboBoxYear.Text + comboBoxMonth.Text;
 		}
 
 		private bool SendData(string sInFile, string sInPath)
@@ -187,7 +187,7 @@ namespace ChkEyeCL
 					return false;
 				}
 				string authResponse = tcp.RecvPacket(TcpInfo.OC_CHKAUTHKEY, sInBody);
-				if (authResponse.Length == 0 || authResponse == null)
+				if (authResponse == null || authResponse.Length == 0)
 				{
 					Program.Log.LG_Log("失敗:RecvPacket() " + userId);
 					tcp.TcpDisconnect();
@@ -196,11 +196,13 @@ namespace ChkEyeCL
 				if (!tcp.SetPacketStruct(authResponse, tcp.psData))
 				{
 					Program.Log.LG_Log("失敗:SetPacketStruct() ");
+					tcp.TcpDisconnect();
 					return false;
 				}
 				if (!tcp.DispayTcpResult(tcp.psData.sResult))
 				{
 					Program.Log.LG_Log("失敗:DispayTcpResult() ");
+					tcp.TcpDisconnect();
 					return false;
 				}
 				DateTime now = DateTime.Now;
@@ -244,7 +246,7 @@ namespace ChkEyeCL
 					return false;
 				}
 				string importResponse = tcp.RecvPacket(opCode);
-				if (importResponse.Length == 0 || importResponse == null)
+				if (importResponse == null || importResponse.Length == 0)
 				{
 					Program.Log.LG_Log("失敗:RecvPacket() " + importBody);
 					tcp.TcpDisconnect();
@@ -277,7 +279,7 @@ namespace ChkEyeCL
 
 		public void Compress(string sourceFile, string compressedFile)
 		{
-			using (FileStream sourceStream = new FileStream(sourceFile, FileMode.OpenOrCreate))
+			using (FileStream sourceStream = new FileStream(sourceFile, FileMode.Open))
 			{
 				using (FileStream compressedStream = File.Create(compressedFile))
 				{

@@ -70,7 +70,8 @@ namespace ChkEyeCL.Tests
 			ChkEyeCLMain form = new ChkEyeCLMain();
 			Assert.True(form.LoginManager.CM_Login());
 			Field<ComboBox>(form, "comboBoxYear").SelectedItem = "2026";
-			Field<ComboBox>(form, "comboBoxMonth").SelectedItem = sMonth;
+			Field<ComboBox>(form, "comboBoxMonth").SelectedIndex = -1;
+			Field<ComboBox>(form, "comboBoxMonth").Text = sMonth;
 			if (sInsurer != null)
 			{
 				Field<RadioButton>(form, sInsurer).Checked = true;
@@ -123,6 +124,7 @@ namespace ChkEyeCL.Tests
 		[Theory]
 		[InlineData(null, "11", 18021, "pass01", "I006", "I000==== 送信開始 ====")]
 		[InlineData("radioButtonHugi", "11", 18021, "pass01", "W012", "ORCAに送信するレセ電データがありません。")]
+		[InlineData("radioButtonSabo", "13", 18021, "pass01", "W012", "ORCAに送信するレセ電データがありません。")]
 		[InlineData("radioButtonSabo", "10", 18021, "pass01", "W012", "医療機関コードが契約と一致しません。(OR:7654321-LS:1234567,)")]
 		[InlineData("radioButtonSabo", "11", 18021, "changed", "E002,E005", "データを送信しています。")]
 		[InlineData("radioButtonSabo", "11", 1, "pass01", "E005", "サーバーに接続できません。")]
