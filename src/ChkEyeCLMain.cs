@@ -57,7 +57,7 @@ namespace ChkEyeCL
 
 		private Button button1;
 
-		private CheckBox checkBoxAa;
+		private CheckBox checkBoxAutoCheck;
 
 		public ChkEyeCLMain()
 		{
@@ -92,7 +92,7 @@ namespace ChkEyeCL
 			{
 				if (SendData(ukeFile, dataFolder))
 				{
-					if (checkBoxAa.Checked)
+					if (checkBoxAutoCheck.Checked)
 					{
 						Program.Message.CM_Show(CM_DspMsgId.IMSG017);
 					}
@@ -235,7 +235,7 @@ namespace ChkEyeCL
 				}
 				string importBody = NT_TcpIp.MakeTcpBodyData(Settings.Default.UserId, ES_SetSvr.inHashHospList[ServletNode.sCstmId].ToString(), tcp.sRegUid);
 				string opCode = TcpInfo.OC_IMPORT;
-				if (checkBoxAa.Checked)
+				if (checkBoxAutoCheck.Checked)
 				{
 					opCode = TcpInfo.OC_IMPANDCHK;
 				}
@@ -440,7 +440,7 @@ namespace ChkEyeCL
 			label3 = new Label();
 			btnChromeCall = new Button();
 			button1 = new Button();
-			checkBoxAa = new CheckBox();
+			checkBoxAutoCheck = new CheckBox();
 			groupBox1.SuspendLayout();
 			SuspendLayout();
 			listBoxHistory.AllowDrop = true;
@@ -590,20 +590,20 @@ namespace ChkEyeCL
 			button1.Text = "終了";
 			button1.UseVisualStyleBackColor = false;
 			button1.Click += button1_Click;
-			checkBoxAa.AutoSize = true;
-			checkBoxAa.Font = new Font("Meiryo UI", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
-			checkBoxAa.ForeColor = Color.White;
-			checkBoxAa.Location = new Point(302, 81);
-			checkBoxAa.Name = "checkBoxAa";
-			checkBoxAa.Size = new Size(74, 19);
-			checkBoxAa.TabIndex = 52;
-			checkBoxAa.Text = "自動点検";
-			checkBoxAa.UseVisualStyleBackColor = true;
+			checkBoxAutoCheck.AutoSize = true;
+			checkBoxAutoCheck.Font = new Font("Meiryo UI", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
+			checkBoxAutoCheck.ForeColor = Color.White;
+			checkBoxAutoCheck.Location = new Point(302, 81);
+			checkBoxAutoCheck.Name = "checkBoxAutoCheck";
+			checkBoxAutoCheck.Size = new Size(74, 19);
+			checkBoxAutoCheck.TabIndex = 52;
+			checkBoxAutoCheck.Text = "自動点検";
+			checkBoxAutoCheck.UseVisualStyleBackColor = true;
 			AutoScaleDimensions = new SizeF(6f, 12f);
 			AutoScaleMode = AutoScaleMode.Font;
 			BackColor = Color.FromArgb(57, 57, 63);
 			ClientSize = new Size(480, 237);
-			Controls.Add(checkBoxAa);
+			Controls.Add(checkBoxAutoCheck);
 			Controls.Add(button1);
 			Controls.Add(btnChromeCall);
 			Controls.Add(label3);

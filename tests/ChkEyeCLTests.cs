@@ -109,7 +109,7 @@ namespace ChkEyeCL.Tests
 		public void Send_WritesUkeUploadsImportsAndPutsItOnS3(string sInsurer, string sFile, bool bCheck, string sMsg, string sGo)
 		{
 			ChkEyeCLMain form = SignedIn("11", sInsurer);
-			Field<CheckBox>(form, "checkBoxAa").Checked = bCheck;
+			Field<CheckBox>(form, "checkBoxAutoCheck").Checked = bCheck;
 			Assert.Equal(new[] { sMsg }, Send(form));
 			Assert.Contains("レセプト=2", History(form)[1]);
 			string[] uke = File.ReadAllLines(Path.Combine(sDataFolder, sFile), Encoding.GetEncoding("Shift_JIS"));
