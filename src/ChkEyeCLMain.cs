@@ -205,8 +205,7 @@ namespace ChkEyeCL
 					tcp.TcpDisconnect();
 					return false;
 				}
-				DateTime now = DateTime.Now;
-				tcp.sRegUid = GetRegUid(ES_SetSvr.inHashHospList[ServletNode.sCstmId].ToString(), now);
+				tcp.sRegUid = GetRegUid(ES_SetSvr.inHashHospList[ServletNode.sCstmId].ToString(), DateTime.Now);
 				if (!CM_Zip.Compress(sInPath, sInFile, tcp.sRegUid))
 				{
 					listBoxHistory_Display(Program.Message.CM_GetDspMsg(CM_DspMsgId.EMSG009));
@@ -253,7 +252,6 @@ namespace ChkEyeCL
 					return false;
 				}
 				Program.Log.LG_Log(importResponse);
-				string sRegUid = tcp.sRegUid;
 				tcp.TcpDisconnect();
 				if (!tcp.SetPacketStruct(importResponse, tcp.psData))
 				{
@@ -266,7 +264,7 @@ namespace ChkEyeCL
 					return false;
 				}
 				Program.Log.LG_Log("成功:" + tcp.psData.sResult);
-				NT_AwsS3.UploadFileAsyncMain(sInPath, sInFile, sRegUid);
+				NT_AwsS3.UploadFileAsyncMain(sInPath, sInFile, tcp.sRegUid);
 			}
 			catch (Exception ex)
 			{
@@ -286,7 +284,6 @@ namespace ChkEyeCL
 					using (GZipStream zipStream = new GZipStream(compressedStream, CompressionMode.Compress))
 					{
 						sourceStream.CopyTo(zipStream);
-						return;
 					}
 				}
 			}
@@ -311,15 +308,15 @@ namespace ChkEyeCL
 		{
 			Program.Log.LG_Log("CreateUke()" + sInFile + "," + sInPath);
 			string ukePath = sInPath + sInFile;
-			string path = sInPath + sInFile + CM_Zip.ExtZip;
+			string zipPath = sInPath + sInFile + CM_Zip.ExtZip;
 			listBoxHistory_Display(Program.Message.CM_GetDspMsg(CM_DspMsgId.IMSG011) + "(" + ukePath + " )");
 			if (File.Exists(ukePath))
 			{
 				File.Delete(ukePath);
 			}
-			if (File.Exists(path))
+			if (File.Exists(zipPath))
 			{
-				File.Delete(path);
+				File.Delete(zipPath);
 			}
 			string sryym = GetSryym();
 			string teisyutusaki = GetTeisyutusaki();
